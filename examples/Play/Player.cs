@@ -86,7 +86,11 @@ public static class Player
         {
             if (!shown.TryGetValue(o, out string[] was)) yield return "+ " + string.Join(", ", fields.Where(f => f != null));
             else if (!fields.SequenceEqual(was))
-                yield return fields[0] + ": " + string.Join(", ", fields.Skip(1).Where((f, i) => f != was[i + 1] && f != null));
+            {
+                var changed = fields.Skip(1).Where((f, i) => f != was[i + 1] && f != null);
+                if (fields[0] != was[0]) changed = changed.Prepend("renamed " + fields[0]);
+                yield return was[0] + ": " + string.Join(", ", changed);
+            }
         }
         shown = now;
     }
@@ -95,12 +99,13 @@ public static class Player
     {
         var text = o.GetComponent<TextMesh>();
         var sprite = o.GetComponent<SpriteRenderer>();
-        Vector3 p = o.transform.position;
+        Transform parent = o.transform.parent;
+        Vector3 p = parent == null ? o.transform.position : o.transform.position - parent.position;
         return new[]
         {
             o.name,
             Active(o) ? "shown" : "hidden",
-            $"at ({p.x.ToString("0.00", CultureInfo.InvariantCulture)}, {p.y.ToString("0.00", CultureInfo.InvariantCulture)})",
+            $"at ({p.x.ToString("0.00", CultureInfo.InvariantCulture)}, {p.y.ToString("0.00", CultureInfo.InvariantCulture)})" + (parent == null ? "" : " on " + parent.name),
             "tag " + o.tag,
             sprite ? "sprite " + (sprite.sprite ? sprite.sprite.name : "none") : null,
             text ? "text \"" + text.text.Replace("\n", "\\n") + "\"" : null,

@@ -83,7 +83,7 @@ public static class Scenes
         ("LHouse", 27.6f, -0.2f, 20, 4.8f, 1.6f, "Untagged", false),
         ("LHouse2", 32, -0.2f, 20, 4, 1.6f, "Untagged", true),
         ("LHouse3", 35.8f, -0.2f, 20, 3.6f, 1.6f, "Untagged", true),
-        ("Books", -2.9f, 0.1f, 18, 0.3f, 0.3f, "UseWith", true),
+        ("Books", -2.6f, 0.4f, 18, 0.3f, 0.3f, "UseWith", true),
         ("Car", -2, 0.9f, 18.5f, 2, 0.8f, "UseWith", true),
         ("Trunk", -1.3f, 0.9f, 18, 0.4f, 0.4f, "Close", true),
         ("Saw", -1.3f, 0.75f, 17.5f, 0.3f, 0.1f, "Untagged", false),
