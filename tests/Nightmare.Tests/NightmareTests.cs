@@ -148,6 +148,9 @@ public class NightmareTests : Game
         Assert.True(Find("HouseOUT"));
         Assert.Equal(new Vector3(19.626f, -0.8f, 16), At("Alan"));
         Assert.True(Alan_Walking.CanMove);
+        PlayWalkthroughUntil("click 216");
+        Assert.False(Find("Half Naked Hitchiker"));
+        Assert.Equal(27, At("Alan").x, 3);
         PlayWalkthroughUntil("esc");
         Assert.EndsWith("Secrets found : 7/7", Text("EndT"));
         Assert.Equal("Alan, Lake awaits you.", Text("AlanTalkText"));
