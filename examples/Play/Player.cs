@@ -45,7 +45,7 @@ public static class Player
 
     public static void Wait(float seconds)
     {
-        for (int frame = 0; frame < Math.Round(seconds * 60) && !Host.quit; frame++) Host.Step();
+        for (int frame = 0; frame < Math.Round(seconds * 60) && !Host.HasQuit; frame++) Host.Step();
     }
 
     static void Press(KeyCode key, Vector3 mouse)
@@ -104,13 +104,11 @@ public static class Player
         return new[]
         {
             o.name,
-            Active(o) ? "shown" : "hidden",
+            o.activeInHierarchy ? "shown" : "hidden",
             $"at ({p.x.ToString("0.00", CultureInfo.InvariantCulture)}, {p.y.ToString("0.00", CultureInfo.InvariantCulture)})" + (parent == null ? "" : " on " + parent.name),
             "tag " + o.tag,
             sprite ? "sprite " + (sprite.sprite ? sprite.sprite.name : "none") : null,
             text ? "text \"" + text.text.Replace("\n", "\\n") + "\"" : null,
         };
     }
-
-    static bool Active(GameObject o) => o.active && (o.transform.parent == null || Active(o.transform.parent.gameObject));
 }

@@ -11,7 +11,7 @@ Host.Output = line =>
 Player.Start(args.Length > 0 ? args[0] : "menu");
 foreach (string change in Player.Changes()) Console.WriteLine(change);
 string command;
-while (!Host.quit && (command = Console.ReadLine()) != null)
+while (!Host.HasQuit && (command = Console.ReadLine()) != null)
 {
     Console.WriteLine("> " + command);
     Player.Run(command);

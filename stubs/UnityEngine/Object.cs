@@ -66,7 +66,7 @@ namespace UnityEngine
         public Transform transform { get; }
         public GameObject gameObject => this;
 
-        internal bool activeInHierarchy => active && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
+        public bool activeInHierarchy => active && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 

@@ -50,7 +50,7 @@ namespace UnityEngine
         {
             Debug.Flush();
             Host.Output("quit");
-            Host.quit = true;
+            Host.HasQuit = true;
         }
     }
 
@@ -127,7 +127,7 @@ namespace UnityEngine
         internal static string levelToLoad;
 
         public static Action<string> Output = Console.WriteLine;
-        public static bool quit;
+        public static bool HasQuit;
 
         public static IEnumerable<GameObject> Objects => objects;
 
@@ -148,7 +148,7 @@ namespace UnityEngine
             toDestroy.Clear();
             buttons.Clear();
             levelToLoad = null;
-            quit = false;
+            HasQuit = false;
             if (scenes.TryGetValue(name, out Action build)) build();
         }
 
@@ -157,7 +157,7 @@ namespace UnityEngine
         public static void Release(KeyCode key) => released.Add(key);
         public static bool Button(string label, out Rect rect) => buttons.TryGetValue(label, out rect);
 
-        internal static IEnumerable<T> Live<T>() =>
+        internal static List<T> Live<T>() =>
             objects.Where(o => !o.destroyed && o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().ToList();
 
         internal static void Run(Action call)
@@ -186,7 +186,7 @@ namespace UnityEngine
             Input.up = new HashSet<KeyCode>(released);
             pressed.Clear();
             released.Clear();
-            List<MonoBehaviour> scripts = Live<MonoBehaviour>().ToList();
+            List<MonoBehaviour> scripts = Live<MonoBehaviour>();
             bool Running(MonoBehaviour s) => !s.destroyed && !s.gameObject.destroyed && s.gameObject.activeInHierarchy;
             foreach (MonoBehaviour s in scripts.Where(s => !s.started))
             {

@@ -28,7 +28,7 @@ public class MenuAndIntroTests : Game
         Assert.Equal("load intro", output.Last());
         Player.Start("menu");
         Play("click Quit");
-        Assert.True(Host.quit);
+        Assert.True(Host.HasQuit);
     }
 
     [Fact]

@@ -155,8 +155,8 @@ public class NightmareTests : Game
         Assert.EndsWith("Secrets found : 7/7", Text("EndT"));
         Assert.Equal("Alan, Lake awaits you.", Text("AlanTalkText"));
         Assert.Equal(-5.18f, At("MainCamera").y);
-        Assert.False(Host.quit);
+        Assert.False(Host.HasQuit);
         Play("esc");
-        Assert.True(Host.quit);
+        Assert.True(Host.HasQuit);
     }
 }
