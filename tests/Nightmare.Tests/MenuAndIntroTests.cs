@@ -54,8 +54,11 @@ public class MenuAndIntroTests : Game
         Assert.Equal("HitchikerFall", SpriteOf("Hitchiker(Clone)"));
         Assert.Equal(1.85f, At("Car").x);
         Assert.DoesNotContain("load nightmare", output);
+        GameObject tree = Find("Tree");
+        Vector3 treeAt = tree.transform.position;
         Host.Step();
         Assert.Equal("load nightmare", output.Last());
+        Assert.Equal(treeAt, tree.transform.position);
     }
 
     [Fact]

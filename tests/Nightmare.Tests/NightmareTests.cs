@@ -137,6 +137,10 @@ public class NightmareTests : Game
     [Fact]
     public void TheStoryPlaysFromTheChaseThroughTheHouseToTheEnding()
     {
+        PlayWalkthroughUntil("wait 20");
+        Play("wait 5");
+        Assert.Equal(1, Alan_Walking.storypoint);
+        Assert.Equal("I know you!", Text("HHTalkText"));
         PlayWalkthroughUntil("click Thermos");
         Assert.True(Find("HouseIN"));
         Assert.False(Find("HouseOUT"));
