@@ -86,6 +86,12 @@ namespace UnityEngine
         public static GameObject Find(string name) =>
             Host.objects.FirstOrDefault(o => o.name == name && !o.destroyed && o.activeInHierarchy);
 
+        internal void MarkDestroyed()
+        {
+            destroyed = true;
+            foreach (Component c in components) c.destroyed = true;
+        }
+
         internal GameObject Copy(Transform parent)
         {
             var copy = new GameObject(name) { tag = tag, active = active };

@@ -143,7 +143,7 @@ namespace UnityEngine
         public static void Load(string name)
         {
             Output("load " + name);
-            foreach (GameObject o in objects) o.destroyed = true;
+            foreach (GameObject o in objects) o.MarkDestroyed();
             objects.Clear();
             toDestroy.Clear();
             buttons.Clear();
@@ -187,14 +187,14 @@ namespace UnityEngine
             pressed.Clear();
             released.Clear();
             List<MonoBehaviour> scripts = Live<MonoBehaviour>();
-            bool Running(MonoBehaviour s) => !s.destroyed && !s.gameObject.destroyed && s.gameObject.activeInHierarchy;
+            bool Running(MonoBehaviour s) => !s.destroyed && s.gameObject.activeInHierarchy;
             foreach (MonoBehaviour s in scripts.Where(s => !s.started))
             {
                 s.started = true;
                 Call(s, "Start");
             }
             foreach (string method in new[] { "Update", "OnGUI" })
-                foreach (MonoBehaviour s in scripts.Where(Running).ToList()) Call(s, method);
+                foreach (MonoBehaviour s in scripts.Where(Running)) Call(s, method);
             foreach (Animator animator in Live<Animator>()) animator.Advance(Time.deltaTime);
             foreach (Object o in toDestroy.ToList()) Remove(o);
             toDestroy.Clear();
@@ -214,7 +214,7 @@ namespace UnityEngine
             {
                 foreach (GameObject gone in g.Self().ToList())
                 {
-                    gone.destroyed = true;
+                    gone.MarkDestroyed();
                     objects.Remove(gone);
                 }
                 g.transform.parent = null;
