@@ -20,9 +20,8 @@ public static class Player
 
     public static void Click(float x, float y)
     {
-        Vector3 at = Camera.main ? Camera.main.transform.position : new Vector3();
-        float pixels = Screen.height / 3.6f;
-        Press(KeyCode.Mouse0, new Vector3((x - at.x) * pixels + Screen.width / 2f, (y - at.y) * pixels + Screen.height / 2f, 0));
+        Camera camera = Camera.main;
+        Press(KeyCode.Mouse0, camera ? camera.WorldToScreenPoint(new Vector3(x, y, camera.transform.position.z)) : new Vector3());
     }
 
     // At the named active object, else at the GUI button with that label.

@@ -19,6 +19,14 @@ namespace UnityEngine
             return new Vector3(at.x + (p.x - Screen.width / 2f) * unit, at.y + (p.y - Screen.height / 2f) * unit, at.z + p.z);
         }
 
+        // Host call: where a world point shows on the screen, the inverse of ScreenToWorldPoint.
+        public Vector3 WorldToScreenPoint(Vector3 p)
+        {
+            float unit = 2 * orthographicSize / Screen.height;
+            Vector3 at = transform.position;
+            return new Vector3((p.x - at.x) / unit + Screen.width / 2f, (p.y - at.y) / unit + Screen.height / 2f, p.z - at.z);
+        }
+
         public Ray ScreenPointToRay(Vector3 p)
         {
             Vector3 world = ScreenToWorldPoint(p);

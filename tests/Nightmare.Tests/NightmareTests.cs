@@ -35,7 +35,7 @@ public class NightmareTests : Game
     {
         Play("click Look at");
         Assert.Equal(252 / 255f, Find("Look at").GetComponent<TextMesh>().color.r);
-        Host.SetMouse(new Vector3(20, 440, 0));
+        Host.SetMouse(Camera.main.WorldToScreenPoint(At("Books")));
         Host.Step();
         Assert.Equal("Look at Books", Text("SentanceText"));
         Play("click Books", "wait 3");
