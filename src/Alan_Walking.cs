@@ -260,9 +260,9 @@ public class Alan_Walking : MonoBehaviour {
             transform.position = Vector3.MoveTowards(transform.position, clickVector, journeyLength);
         }
 
-        // Standing anywhere in x 6 to 10 puts the story at stage 2.
+        // Standing in x 6 to 10 puts the story at stage 2, unless it has already passed stage 2.
         if (transform.position.x >= 6) {
-            if (transform.position.x < 10) {
+            if (transform.position.x < 10 && storypoint < 2) {
                 storypoint = 2;
             }
         }

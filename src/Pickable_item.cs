@@ -668,7 +668,7 @@ public class Pickable_item : MonoBehaviour
 	void RemovePickedItem (GameObject removeItem)
 	{
 		pList.Remove (removeItem.name);
-		Destroy (GameObject.Find (removeItem.name));
+		Destroy (transform.FindChild (removeItem.name).gameObject);
 
 
 		ReDraw (pList);
@@ -1294,10 +1294,11 @@ public class Pickable_item : MonoBehaviour
 	//
 	void doAnimation (string name, int animationNumber)
 	{
-		// Movement is locked until the use-with completion gives it back. The number is kept in
-		// AlanAnimation, so callers can read the last action.
+		// Movement is locked until the use-with completion gives it back. Alan's number is kept in
+		// AlanAnimation, so callers can read his last action.
 		Alan_Walking.CanMove = false;
-		AlanAnimation = animationNumber;
+		if (name == "Alan")
+			AlanAnimation = animationNumber;
 		// Animator parameter "AnimationSet" must exist on the target's Animator.
 		GameObject.Find (name).GetComponent<Animator> ().SetInteger ("AnimationSet", animationNumber);
 	}

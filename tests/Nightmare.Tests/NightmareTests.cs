@@ -152,6 +152,10 @@ public class NightmareTests : Game
         Assert.True(Find("HouseOUT"));
         Assert.Equal(new Vector3(19.626f, -0.8f, 16), At("Alan"));
         Assert.True(Alan_Walking.CanMove);
+        Play("click 24 -0.5", "wait 5", "click 8 -0.5", "wait 17");
+        Assert.Equal(4, Alan_Walking.storypoint);
+        Assert.Equal(8, At("MainCamera").x, 3);
+        Play("click 24 -0.5", "wait 17", "click 19.626 -0.8", "wait 5");
         PlayWalkthroughUntil("click 216");
         Assert.False(Find("Half Naked Hitchiker"));
         Assert.Equal(27, At("Alan").x, 3);
