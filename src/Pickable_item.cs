@@ -573,8 +573,10 @@ public class Pickable_item : MonoBehaviour
 					OpenObject.tag = "Close";
 
 					// This uses the open table's item column at the close table's row index. It
-					// works only while both tables list the same objects in the same order.
-					GameObject.Find (itemOpenTable [i, 3]).tag = "Untagged";
+					// works only while both tables list the same objects in the same order. An item
+					// already picked stays in the inventory as it is.
+					if (GameObject.Find (itemOpenTable [i, 3]).tag != "Picked")
+						GameObject.Find (itemOpenTable [i, 3]).tag = "Untagged";
 				}									
 			}
 			mouseStatus = string.Empty;

@@ -94,6 +94,8 @@ public class NightmareTests : Game
         Assert.Equal("emptypixel", SpriteOf("Trunk"));
         Assert.Equal("Untagged", Find("Saw").tag);
         Assert.Equal("Close", Find("Trunk").tag);
+        Play("click Open", "click Trunk", "wait 7", "click Pick up", "click Saw", "wait 7", "click Close", "click Trunk", "wait 2");
+        Assert.Equal("Picked", Find("Saw").tag);
     }
 
     [Fact]
