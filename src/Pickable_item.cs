@@ -543,11 +543,13 @@ public class Pickable_item : MonoBehaviour
 					}
 
 					// An untagged item has no collider yet, so one is added before retagging. This
-					// keeps it from gaining a second collider on a repeat open.
+					// keeps it from gaining a second collider on a repeat open. An item already picked
+					// stays in the inventory as it is.
 					if (GameObject.Find (itemOpenTable [i, 3]).tag == "Untagged") {
 						GameObject.Find (itemOpenTable [i, 3]).AddComponent<BoxCollider> ();
 					}
-					GameObject.Find (itemOpenTable [i, 3]).tag = "Pick up";
+					if (GameObject.Find (itemOpenTable [i, 3]).tag != "Picked")
+						GameObject.Find (itemOpenTable [i, 3]).tag = "Pick up";
 				}
 
 			}

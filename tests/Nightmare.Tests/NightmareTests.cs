@@ -96,6 +96,8 @@ public class NightmareTests : Game
         Assert.Equal("Close", Find("Trunk").tag);
         Play("click Open", "click Trunk", "wait 7", "click Pick up", "click Saw", "wait 7", "click Close", "click Trunk", "wait 2");
         Assert.Equal("Picked", Find("Saw").tag);
+        Play("click Open", "click Trunk", "wait 7");
+        Assert.Equal("Picked", Find("Saw").tag);
     }
 
     [Fact]
