@@ -24,7 +24,7 @@ public class Alan_Walking : MonoBehaviour {
     /// <summary>
     /// Tag of the surface under the hero, used to decide which clicked areas are reachable.
     /// </summary>
-    public static string tag = string.Empty;
+    public static string surfaceTag = string.Empty;
 
     private bool pressed = false;
     private int place = 0;
@@ -276,10 +276,10 @@ public class Alan_Walking : MonoBehaviour {
             RaycastHit hitpoint2;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             // A ray forward from the hero finds the surface he stands on, and its tag goes into
-            // tag.
+            // surfaceTag.
             Ray ray2 = new Ray(transform.position, transform.forward);
             if (Physics.Raycast(ray2, out hitpoint2)) {
-                tag = hitpoint2.collider.tag;
+                surfaceTag = hitpoint2.collider.tag;
             }
             if (Physics.Raycast(ray, out hitpoint)) {
                 // Crossing right to left sets place 3 and retags the bridge so the next crossing
@@ -301,7 +301,7 @@ public class Alan_Walking : MonoBehaviour {
                     GameObject.Find("Area2").AddComponent<BoxCollider>();
                     Destroy(GameObject.Find(GameObject.Find("Gap").name).GetComponent<BoxCollider>());
                     Pickable_item.AlanAnimation = 0;
-                }else if((tag == hitpoint.collider.tag) || (tag == "Walkable1" && hitpoint.collider.tag == "Walkable2") || (tag == "Walkable2" && (hitpoint.collider.tag == "Walkable1" || hitpoint.collider.tag == "Walkable3" || hitpoint.collider.tag == "Walkable4") || (tag == "Walkable3" && (hitpoint.collider.tag == "Walkable2" || hitpoint.collider.tag == "Walkable4")) || (tag == "Walkable4" && (hitpoint.collider.tag == "Walkable2" || hitpoint.collider.tag == "Walkable3" || hitpoint.collider.tag == "Walkable5")) || tag == "Walkable5" && hitpoint.collider.tag == "Walkable4")) {
+                }else if((surfaceTag == hitpoint.collider.tag) || (surfaceTag == "Walkable1" && hitpoint.collider.tag == "Walkable2") || (surfaceTag == "Walkable2" && (hitpoint.collider.tag == "Walkable1" || hitpoint.collider.tag == "Walkable3" || hitpoint.collider.tag == "Walkable4") || (surfaceTag == "Walkable3" && (hitpoint.collider.tag == "Walkable2" || hitpoint.collider.tag == "Walkable4")) || (surfaceTag == "Walkable4" && (hitpoint.collider.tag == "Walkable2" || hitpoint.collider.tag == "Walkable3" || hitpoint.collider.tag == "Walkable5")) || surfaceTag == "Walkable5" && hitpoint.collider.tag == "Walkable4")) {
                     place = 0;
                     clickVector = Worldposition();
                 }

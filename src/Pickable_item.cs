@@ -24,7 +24,7 @@ public class Pickable_item : MonoBehaviour
 	GameObject paper;//Gameobject paper
 	public static int AlanAnimation;// Alans animation integer for animatotor
 	public static int HHAnimation;//Hitchhiker animation integer for animatotor
-	string name = string.Empty;//for tables name
+	string walkTargetName = string.Empty;//walk table name of the item Alan walks to
 	public static int bonus;//points gained 
 	public GameObject darkness;//darkness for flashlight
 	public GameObject darkness2;//darkness for flashlight
@@ -499,7 +499,7 @@ public class Pickable_item : MonoBehaviour
 			if (hit.collider.name == "Alan") {
 				itemPosition = hit.collider.gameObject;
 				AlanPosition (hit.collider.gameObject);
-				name = "Alan";
+				walkTargetName = "Alan";
 			} else if (hit.collider.tag != "Menu" && hit.collider.tag != "Walkable" && hit.collider.tag != "Walkable1"
 			         && hit.collider.tag != "Walkable2" && hit.collider.tag != "Walkable3" && hit.collider.tag != "Walkable4"
 			         && hit.collider.tag != "Walkable5" && hit.collider.tag != "Picked") {		
@@ -1203,7 +1203,7 @@ public class Pickable_item : MonoBehaviour
 						                        itemAlanWalkPositionTable [i, 0].y + UnityEngine.Random.value / 10 + 0.001f, 
 						                        itemAlanWalkPositionTable [i, 0].z);
 
-						name = itemAlanWalkNameTable [i, 0];
+						walkTargetName = itemAlanWalkNameTable [i, 0];
 					}
 				}
 			}
@@ -1216,7 +1216,7 @@ public class Pickable_item : MonoBehaviour
 		// is the one whose walk entry set the name. The target is randomized once per walk, so
 		// this exact Vector3 comparison depends on Alan_Walking moving him onto the point
 		// precisely.
-		if (GameObject.Find ("Alan").transform.position == place && item.name == name) {
+		if (GameObject.Find ("Alan").transform.position == place && item.name == walkTargetName) {
 			//will do action when Alan is in position
 			if (mouseStatus == "Look at") {
 				LookText (item);
