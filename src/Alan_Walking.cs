@@ -32,7 +32,7 @@ public class Alan_Walking : MonoBehaviour {
     private float cammax = 35.44f;
     private float cammin;
     private Animator alanAnimator;
-    private int story2 = 0;
+    private int storyStep = 0;
     public GameObject HouseOUT;
     public GameObject HouseIN;
     private GameObject axeHH = null;
@@ -48,17 +48,17 @@ public class Alan_Walking : MonoBehaviour {
     }
 
     void Update() {
-        // story2 is the step inside a story stage; the spawn runs only once because story2 moves
+        // storyStep is the step inside a story stage; the spawn runs only once because storyStep moves
         // to 1 right after.
-        if (storypoint == 1 && story2 == 0) {
+        if (storypoint == 1 && storyStep == 0) {
             axeHH = Instantiate(Resources.Load("Prefab/HH-Run") as GameObject);
             axeHH.transform.position = new Vector3(2.7f, 0.5f, 16f);
-            story2 = 1;
+            storyStep = 1;
         }
 
         // The runner keeps moving as long as the stage is 1, even after the hero's own steps have
         // gone past 1.
-        if (storypoint == 1 && story2 <= 4) {
+        if (storypoint == 1 && storyStep <= 4) {
             if (axeHH) {
                 axeHH.transform.position = Vector3.MoveTowards(axeHH.transform.position, new Vector3(12.16f, -0.273f, 16f), 1.25f * Time.deltaTime);
                 // The shadow copies take the previous frame's line, because the main text is set
@@ -97,7 +97,7 @@ public class Alan_Walking : MonoBehaviour {
             CameraMoving();
         }
 
-        if (story2 == 1) {
+        if (storyStep == 1) {
             CanMove = false;
             if (transform.position.x < 12.16f) {
                 transform.position = Vector3.MoveTowards(transform.position, new Vector3(12.16f, -0.892f, 16f), 1.2f * Time.deltaTime);
@@ -106,18 +106,18 @@ public class Alan_Walking : MonoBehaviour {
             // An exact float compare works here because MoveTowards returns the target itself once
             // it gets within one step.
             if (transform.position.x == 12.16f) {
-                story2 = 2;
+                storyStep = 2;
             }
         }
 
-        if (story2 == 2) {
+        if (storyStep == 2) {
             transform.position = Vector3.MoveTowards(transform.position, new Vector3(12.935f, -0.571f, 16f), 1f * Time.deltaTime);
             if (transform.position.x == 12.935f) {
-                story2 = 3;
+                storyStep = 3;
             }
         }
 
-        if (story2 == 3) {
+        if (storyStep == 3) {
             CameraMoving();
             transform.position = Vector3.MoveTowards(transform.position, new Vector3(15.434f, -0.571f, 16f), 1.3f * Time.deltaTime);
             // The house outside is swapped for the inside once the hero is past the door, before
@@ -127,7 +127,7 @@ public class Alan_Walking : MonoBehaviour {
                 HouseIN.active = true;
             }
             if (transform.position.x == 15.434f) {
-                story2 = 4;
+                storyStep = 4;
                 CameraMoving();
                 // Resetting the click target to the hero's spot keeps Moving from walking him back
                 // toward an old click.
@@ -135,11 +135,11 @@ public class Alan_Walking : MonoBehaviour {
             }
         }
 
-        // Control comes back and the story moves on exactly once, since story2 passes 4 here.
-        if (story2 == 4) {
+        // Control comes back and the story moves on exactly once, since storyStep passes 4 here.
+        if (storyStep == 4) {
             CanMove = true;
             storypoint = 2;
-            story2 = 5;
+            storyStep = 5;
         }
 
         if (storypoint == 2) {
@@ -159,46 +159,46 @@ public class Alan_Walking : MonoBehaviour {
         if (storypoint == 3) {
             CameraMoving();
             alanAnimator.SetInteger("AnimationSet", 3);
-            if (story2 == 5) {
+            if (storyStep == 5) {
                 CanMove = false;
                 transform.position = Vector3.MoveTowards(transform.position, new Vector3(15.82f, -0.488f, 16f), 1f * Time.deltaTime);
                 if (transform.position == new Vector3(15.82f, -0.488f, 16f)) {
-                    story2 = 6;
+                    storyStep = 6;
                 }
             }
 
-            if (story2 == 6) {
+            if (storyStep == 6) {
                 HouseOUT.active = true;
                 HouseIN.active = false;
                 transform.position = Vector3.MoveTowards(transform.position, new Vector3(17.335f, -0.48f, 16f), 1f * Time.deltaTime);
                 if (transform.position == new Vector3(17.335f, -0.48f, 16f)) {
-                    story2 = 7;
+                    storyStep = 7;
                 }
             }
 
-            if (story2 == 7) {
+            if (storyStep == 7) {
                 transform.position = Vector3.MoveTowards(transform.position, new Vector3(18.216f, -0.839f, 16f), 1f * Time.deltaTime);
                 if (transform.position == new Vector3(18.216f, -0.839f, 16f)) {
-                    story2 = 8;
+                    storyStep = 8;
                     clickVector = new Vector3(19.626f, -0.8f, 16f);
                 }
             }
         }
 
-        // The storypoint check makes this run once, even though story2 stays 8.
-        if (story2 == 8 && storypoint < 4) {
+        // The storypoint check makes this run once, even though storyStep stays 8.
+        if (storyStep == 8 && storypoint < 4) {
             CanMove = true;
             storypoint = 4;
         }
 
-        // Adds the secrets count once; story2 moves to 9 so the text is not added again each
+        // Adds the secrets count once; storyStep moves to 9 so the text is not added again each
         // frame.
-        if (storypoint == 5 && story2 == 8) {
+        if (storypoint == 5 && storyStep == 8) {
             GameObject.Find("EndT").GetComponent<TextMesh>().text += "\n\n Secrets found : " + Pickable_item.bonus + "/7";
-            story2 = 9;
+            storyStep = 9;
         }
 
-        if (storypoint == 5 && story2 == 9) {
+        if (storypoint == 5 && storyStep == 9) {
             Debug.Log("THE END");
             ending();
         }

@@ -6,7 +6,7 @@ public class Pickable_item : MonoBehaviour
 {
 
 	List<string> pList = new List<string>();//picked items list
-	GameObject item0;//item that you use
+	GameObject itemInUse;//item that you use
 	string mouseStatus = string.Empty;// mouseclick state
 	GameObject itemPosition;//the position of the item clicked
 	public GameObject verbSentence;//shows the verb clicked
@@ -181,8 +181,8 @@ public class Pickable_item : MonoBehaviour
 		{"Open door", "Game Over"},
 	};
 
-	//string[,] itemLookTableS = {number, name, picturename}
-	string[,] itemLookTableS = { 
+	//string[,] itemPaperTable = {number, name, picturename}
+	string[,] itemPaperTable = { 
 		{"Page 201", "P1 - Bridge/", "paper1"},
 		{"Page 203", "P2 - House/", "paper2"},
 		{"Page 210", "P3 - Hitchiker/", "paper3"},
@@ -264,7 +264,7 @@ public class Pickable_item : MonoBehaviour
 			}
 
 			// This pass completes a use-with that the animation flow flagged through CanPick.
-			if (CanPick && item0 && itemPosition) { 
+			if (CanPick && itemInUse && itemPosition) { 
 				UseItemWith2 (itemPosition);
 			}
 
@@ -286,18 +286,18 @@ public class Pickable_item : MonoBehaviour
 			//
 			//writes the use with sentence while an item is in use
 			//
-			if (item0)
-				UsingThisItemText (item0, verbSentence.GetComponent<TextMesh> ().text);
+			if (itemInUse)
+				UsingThisItemText (itemInUse, verbSentence.GetComponent<TextMesh> ().text);
 
 
 			//
 			//send alan to destination to use item screen clicked third
 			//
-			if (Input.GetKeyDown (KeyCode.Mouse0) && mouseStatus == "UseWith" && item0 && Alan_Walking.CanMove) {
+			if (Input.GetKeyDown (KeyCode.Mouse0) && mouseStatus == "UseWith" && itemInUse && Alan_Walking.CanMove) {
 				WalkToText ();
 			}
 
-			if (walkBool && item0) {
+			if (walkBool && itemInUse) {
 				AlanPosition (itemPosition);
 
 			}
@@ -432,7 +432,7 @@ public class Pickable_item : MonoBehaviour
 				Debug.Log ("mouse1");			
 				timeLimit = timeLimitSetter;
 				MenuColorReset ();
-				Destroy (item0);
+				Destroy (itemInUse);
 				walkBool = false;
 				verbSentence.GetComponent<TextMesh> ().text = string.Empty;
 				mouseStatus = string.Empty;
@@ -465,8 +465,8 @@ public class Pickable_item : MonoBehaviour
 
 				MenuColorReset ();
 
-				if (item0)
-					Destroy (item0);				
+				if (itemInUse)
+					Destroy (itemInUse);				
 
 				//"Click colour"
 				hit.collider.GetComponent<TextMesh> ().color = new Color32 (252, 252, 252, 252);
@@ -728,13 +728,13 @@ public class Pickable_item : MonoBehaviour
 		if (UseObject.tag == "Picked") {
 			// This copy is the cursor item. It is moved away from the scene and tagged, so
 			// raycasts keep hitting the real scene objects under the mouse.
-			item0 = Instantiate (UseObject, UseObject.transform.position, Quaternion.identity) as GameObject;
+			itemInUse = Instantiate (UseObject, UseObject.transform.position, Quaternion.identity) as GameObject;
 			
-			item0.tag = "UsingThisItem";
+			itemInUse.tag = "UsingThisItem";
 			
-			item0.transform.position = new Vector3 (1, 1, -20);
+			itemInUse.transform.position = new Vector3 (1, 1, -20);
 			
-			item0.name = UseObject.name;
+			itemInUse.name = UseObject.name;
 			
 			verbSentence.GetComponent<TextMesh> ().text = " " + UseObject.name + " with";
 			
@@ -779,9 +779,9 @@ public class Pickable_item : MonoBehaviour
 		// target" flag, "remove used item" flag, new tag for the target, and an extra field. The
 		// pair matches in either order.
 		for (int i = 0; i < itemUseWithTable.Length / 7; i++) {
-			if (itemUseWithTable [i, 0] == UseThis.name && itemUseWithTable [i, 1] == item0.name 
-			    || itemUseWithTable [i, 0] == item0.name && itemUseWithTable [i, 1] == UseThis.name) {
-				Debug.Log ("Use:" + item0.name + " -> " + UseThis.name);
+			if (itemUseWithTable [i, 0] == UseThis.name && itemUseWithTable [i, 1] == itemInUse.name 
+			    || itemUseWithTable [i, 0] == itemInUse.name && itemUseWithTable [i, 1] == UseThis.name) {
+				Debug.Log ("Use:" + itemInUse.name + " -> " + UseThis.name);
 
 				UseThis.tag = itemUseWithTable [i, 5];
 
@@ -903,7 +903,7 @@ public class Pickable_item : MonoBehaviour
 				}		
 
 				if (itemUseWithTable [i, 4] == "Y") {
-					RemovePickedItem (item0);
+					RemovePickedItem (itemInUse);
 				}	
 				// Setting the index to 100 leaves the loop after the first matching row. This only
 				// works while the table has fewer than 100 rows.
@@ -915,7 +915,7 @@ public class Pickable_item : MonoBehaviour
 		// only when no row matched. The loop index jumping to 100 ends the search after the first
 		// match.
 		if (Alan_Walking.CanMove) {
-			Debug.Log ("Cannot Use:" + item0.name + " -> " + UseThis.name);
+			Debug.Log ("Cannot Use:" + itemInUse.name + " -> " + UseThis.name);
 			CannotText (UseThis);
 		}
 
@@ -927,8 +927,8 @@ public class Pickable_item : MonoBehaviour
 	void UseItemWith2 (GameObject UseThis)
 	{
 		for (int i = 0; i < itemUseWithTable.Length / 7; i++) {
-			if (itemUseWithTable [i, 0] == UseThis.name && itemUseWithTable [i, 1] == item0.name 
-				|| itemUseWithTable [i, 0] == item0.name && itemUseWithTable [i, 1] == UseThis.name) {
+			if (itemUseWithTable [i, 0] == UseThis.name && itemUseWithTable [i, 1] == itemInUse.name 
+				|| itemUseWithTable [i, 0] == itemInUse.name && itemUseWithTable [i, 1] == UseThis.name) {
 				// The "Y" in column 3 makes the target itself pickable and picks it at once, for
 				// example the sign after the saw is used on it. This runs on a later frame, once
 				// UseItemWith has set itemPosition and CanPick has been set.
@@ -937,7 +937,7 @@ public class Pickable_item : MonoBehaviour
 					Pick (GameObject.Find (itemPosition.name));
 				}
 
-				// Giving movement back and clearing item0 finishes a use-with. Without this, the
+				// Giving movement back and clearing itemInUse finishes a use-with. Without this, the
 				// Update loop would call this method again every frame.
 				Alan_Walking.CanMove = true;
 
@@ -947,7 +947,7 @@ public class Pickable_item : MonoBehaviour
 		
 				verbSentence.GetComponent<TextMesh> ().text = string.Empty;
 
-				Destroy (item0);
+				Destroy (itemInUse);
 				mouseStatus = string.Empty;
 				MenuColorReset ();
 			}
@@ -960,9 +960,9 @@ public class Pickable_item : MonoBehaviour
 	void LookTextPicked (GameObject lookObject)
 	{
 		if (lookObject.tag == "Picked" && mouseStatus == "Look at") {
-			for (int i = 0; i < itemLookTableS .Length / 3; i++) {
-				if (itemLookTableS [i, 0] == lookObject.name) {
-					Debug.Log((itemLookTableS.Length / 3) + "nayttaa paperin");
+			for (int i = 0; i < itemPaperTable .Length / 3; i++) {
+				if (itemPaperTable [i, 0] == lookObject.name) {
+					Debug.Log((itemPaperTable.Length / 3) + "nayttaa paperin");
 					showBookPaper (lookObject); 
 
 					mouseStatus = string.Empty;
@@ -1129,9 +1129,9 @@ public class Pickable_item : MonoBehaviour
 	{
 		// Every text in the verb menu is reset to black, clearing the highlight of the chosen
 		// verb.
-		Component[] renderes = Verbs.GetComponentsInChildren (typeof(Renderer));
+		Component[] renderers = Verbs.GetComponentsInChildren (typeof(Renderer));
 	
-		foreach (Renderer r in renderes) {
+		foreach (Renderer r in renderers) {
 			r.GetComponent<TextMesh> ().color = new Color32 (0, 0, 0, 255);
 		}
 	}
@@ -1154,7 +1154,7 @@ public class Pickable_item : MonoBehaviour
 			alanSpeakSentence.transform.position = new Vector3 (Mathf.Clamp (GameObject.Find ("Alan").transform.position.x, AlanTalkTextMinX, AlanTalkTextMaxX), 
 			                                                   Mathf.Clamp (GameObject.Find ("Alan").transform.position.y + 1.2f, AlanTalkTextMinY, AlanTalkTextMaxY), 15);
 			// In use-with mode the item in hand is dropped after a refusal.
-			Destroy (item0);
+			Destroy (itemInUse);
 		} else if (item.tag == "Picked" && mouseStatus == "Pick up") {
 			alanSpeakSentence.GetComponent<TextMesh> ().text = "That's already picked";
 			alanSpeakSentence.transform.position = new Vector3 (Mathf.Clamp (GameObject.Find ("Alan").transform.position.x, AlanTalkTextMinX, AlanTalkTextMaxX), 
@@ -1276,15 +1276,15 @@ public class Pickable_item : MonoBehaviour
 	//
 	void showBookPaper (GameObject book)
 	{
-		for (int i = 0; i < itemLookTableS.Length / 3; i++) {
-			if (itemLookTableS [i, 0] == book.name) {
+		for (int i = 0; i < itemPaperTable.Length / 3; i++) {
+			if (itemPaperTable [i, 0] == book.name) {
 							
 				// The paper is parented under "blackbottom" and follows the camera x, clamped
 				// between 0 and 50.
 				paper = Instantiate (Resources.Load ("Prefab/PaperBlack")) as GameObject; 
 				paper.transform.position = new Vector3 (Mathf.Clamp (GameObject.Find ("MainCamera").transform.position.x, 0f, 50f), 0, 4);
 				paper.transform.parent = GameObject.Find ("blackbottom").transform;
-				paper.transform.FindChild ("paper1").gameObject.GetComponent<SpriteRenderer> ().sprite = Resources.Load <Sprite> (itemLookTableS [i, 1] + itemLookTableS [i, 2]);
+				paper.transform.FindChild ("paper1").gameObject.GetComponent<SpriteRenderer> ().sprite = Resources.Load <Sprite> (itemPaperTable [i, 1] + itemPaperTable [i, 2]);
 				// Setting paperbool freezes the other input handling in Update until a right
 				// click.
 				paperbool = true;
