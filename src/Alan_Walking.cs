@@ -233,8 +233,7 @@ public class Alan_Walking : MonoBehaviour {
     }
 
     private void CameraMoving() {
-        Vector3 newCamPointer = new Vector3(transform.position.x, 0, 0);
-        cam.transform.position = newCamPointer;
+        cam.transform.position = new Vector3(transform.position.x, 0, 0);
     }
 
     /// <summary>
@@ -296,10 +295,10 @@ public class Alan_Walking : MonoBehaviour {
                     // The page loses its collider unless it is already picked, so it can't be
                     // clicked after the crossing.
                     if (GameObject.Find("Page 201").tag != "Picked") {
-                        Destroy(GameObject.Find(GameObject.Find("Page 201").name).GetComponent<BoxCollider>());
+                        Destroy(GameObject.Find("Page 201").GetComponent<BoxCollider>());
                     }
                     GameObject.Find("Area2").AddComponent<BoxCollider>();
-                    Destroy(GameObject.Find(GameObject.Find("Gap").name).GetComponent<BoxCollider>());
+                    Destroy(GameObject.Find("Gap").GetComponent<BoxCollider>());
                     Pickable_item.AlanAnimation = 0;
                 }else if((surfaceTag == hitpoint.collider.tag) || (surfaceTag == "Walkable1" && hitpoint.collider.tag == "Walkable2") || (surfaceTag == "Walkable2" && (hitpoint.collider.tag == "Walkable1" || hitpoint.collider.tag == "Walkable3" || hitpoint.collider.tag == "Walkable4") || (surfaceTag == "Walkable3" && (hitpoint.collider.tag == "Walkable2" || hitpoint.collider.tag == "Walkable4")) || (surfaceTag == "Walkable4" && (hitpoint.collider.tag == "Walkable2" || hitpoint.collider.tag == "Walkable3" || hitpoint.collider.tag == "Walkable5")) || surfaceTag == "Walkable5" && hitpoint.collider.tag == "Walkable4")) {
                     place = 0;
@@ -323,8 +322,7 @@ public class Alan_Walking : MonoBehaviour {
     /// </summary>
     private void Bridge(Vector3 destination, float x, float y, float speed) {
         if(transform.position.x == x) {
-            destination = transform.position;
-            clickVector = destination;
+            clickVector = transform.position;
             pressed = false;
             place = 0;
         } else if(transform.position.y == y && transform.position.x != x) {
@@ -338,7 +336,7 @@ public class Alan_Walking : MonoBehaviour {
     private Vector3 Worldposition() {
         Vector3 WorldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         // z is fixed at 16 to match the plane the hero walks in.
-        return new Vector3(WorldPoint.x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y, 16f);
+        return new Vector3(WorldPoint.x, WorldPoint.y, 16f);
     }
 
     private void ChangeTag(GameObject tagObject, string tag) {

@@ -77,7 +77,7 @@ public class CarMoving : MonoBehaviour
         if (doOnce == 1)
         {
             // Replaces the prefab reference with the new copy, so later code moves the copy.
-            Hitchiker = (GameObject)Instantiate(Hitchiker, new Vector3(Hitchiker.transform.position.x, Hitchiker.transform.position.y, Hitchiker.transform.position.z), Quaternion.identity);
+            Hitchiker = (GameObject)Instantiate(Hitchiker, Hitchiker.transform.position, Quaternion.identity);
             doOnce = 2;
         }
     }

@@ -614,7 +614,7 @@ public class Pickable_item : MonoBehaviour
 			// The name is added before DrawItems, which places only the entry whose name matches
 			// the picked object.
 			pList.Add (pickObject.name);
-			DrawItems (pickObject.gameObject);
+			DrawItems (pickObject);
 			mouseStatus = string.Empty;
 			MenuColorReset ();
 		} else {			
@@ -656,12 +656,12 @@ public class Pickable_item : MonoBehaviour
 				mult++;
 			}
 
-			if (picked.gameObject.name == pList [i]) {
+			if (picked.name == pList [i]) {
 				picked.transform.localScale = new Vector3 (0.5f, 0.5f, 1);
 				// Each row sits 0.5 lower. Example: item index 5 has mult 1, so y is -1.22 - 0.5 =
 				// -1.72.
 				picked.transform.position = new Vector3 (picsPositionX, -1.22f + picsPositionY * mult, 9);
-				picked.gameObject.tag = "Moved";
+				picked.tag = "Moved";
 			}
 		}
 	}
@@ -785,7 +785,7 @@ public class Pickable_item : MonoBehaviour
 
 				UseThis.tag = itemUseWithTable [i, 5];
 
-				doAnimation ("Alan", System.Int32.Parse(itemUseWithTable [i, 2]));
+				doAnimation ("Alan", Int32.Parse(itemUseWithTable [i, 2]));
 				itemPosition = UseThis;
 
 				// The per-row effects are chosen by row index, not by name. Reordering or
@@ -793,19 +793,19 @@ public class Pickable_item : MonoBehaviour
 				// needs AlanAnimation above 100, which every row except the "Coffee Pot filled
 				// with coffee" row, with its value 1001, sets just before this.
 				if (i == 1 && AlanAnimation > 100) {
-					GameObject.Find ("Gap").gameObject.GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("P1 - Bridge/SignGapy");
+					GameObject.Find ("Gap").GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("P1 - Bridge/SignGapy");
 				} else if (i == 3 && AlanAnimation > 100) {
-					GameObject.Find ("Coffee Pot filled with water").gameObject.GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("P2 - House/CoffeeMachinePot");
+					GameObject.Find ("Coffee Pot filled with water").GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("P2 - House/CoffeeMachinePot");
 					GameObject.Find ("Coffee Pot filled with water").transform.position = new Vector3 (14.946f, 0.3720f, 17);
 
 					// The pot leaves the inventory list before it is reparented into the scene.
 					// RemovePickedItem2 keeps the object alive and only redraws the remaining
 					// slots.
-					RemovePickedItem2 (GameObject.Find ("Coffee Pot filled with water").gameObject);
+					RemovePickedItem2 (GameObject.Find ("Coffee Pot filled with water"));
 					GameObject.Find ("Coffee Pot filled with water").transform.parent = GameObject.Find ("HouseIN").transform;
 					GameObject.Find ("Coffee Pot filled with water").transform.localScale = new Vector3 (1f, 1f, -1);
 
-					GameObject.Find ("Coffee Pot filled with water").gameObject.GetComponent<BoxCollider> ().size = new Vector3 (0.08f, 0.05f, 0.2f);
+					GameObject.Find ("Coffee Pot filled with water").GetComponent<BoxCollider> ().size = new Vector3 (0.08f, 0.05f, 0.2f);
 					// If the coffee grounds are still in the scene, the water pot reverts to an
 					// empty "Coffee Pot" with no collider. Row 4, the grounds on the maker, later
 					// finds that colliderless pot and fills it with coffee.
@@ -815,18 +815,18 @@ public class Pickable_item : MonoBehaviour
 						Destroy (GameObject.Find ("Coffee Pot").GetComponent<BoxCollider> ());
 					} else {
 						GameObject.Find ("Coffee Pot filled with water").name = "Coffee Pot filled with coffee";
-						GameObject.Find ("Coffee Pot filled with coffee").gameObject.GetComponent<SpriteRenderer> ().sprite = 
+						GameObject.Find ("Coffee Pot filled with coffee").GetComponent<SpriteRenderer> ().sprite = 
 							Resources.Load<Sprite> ("P2 - House/CoffeeMachineFull");
 						GameObject.Find ("Coffee Pot filled with coffee").tag = "Pick up";
 					
 					}
 				} else if (i == 2 && AlanAnimation > 100) {
-					GameObject.Find ("Coffee Pot").gameObject.GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("P2 - House/CoffeeMachineWater");
+					GameObject.Find ("Coffee Pot").GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("P2 - House/CoffeeMachineWater");
 					GameObject.Find ("Coffee Pot").transform.position = new Vector3 (14.232f, -0.132f, 17);
-					RemovePickedItem2 (GameObject.Find ("Coffee Pot").gameObject);
+					RemovePickedItem2 (GameObject.Find ("Coffee Pot"));
 					GameObject.Find ("Coffee Pot").transform.parent = GameObject.Find ("HouseIN").transform;
 					GameObject.Find ("Coffee Pot").transform.localScale = new Vector3 (1f, 1f, -1);
-					GameObject.Find ("Coffee Pot").gameObject.GetComponent<BoxCollider> ().size = new Vector3 (0.08f, 0.05f, 0.2f);
+					GameObject.Find ("Coffee Pot").GetComponent<BoxCollider> ().size = new Vector3 (0.08f, 0.05f, 0.2f);
 
 					GameObject.Find ("Coffee Pot").name = "Coffee Pot filled with water";
 					GameObject.Find ("Coffee Pot filled with water").tag = "Pick up";
@@ -835,7 +835,7 @@ public class Pickable_item : MonoBehaviour
 				} else if (i == 6 && AlanAnimation > 100) {
 					bonus++;
 
-					GameObject.Find ("Wall").gameObject.GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("P2 - House/walltext");
+					GameObject.Find ("Wall").GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("P2 - House/walltext");
 					Destroy (GameObject.Find ("Wall").GetComponent<BoxCollider> ());
 				} else if (i == 5 && AlanAnimation > 100) {	
 					Debug.Log ("kahvin juonti");
@@ -862,7 +862,7 @@ public class Pickable_item : MonoBehaviour
 					if (GameObject.Find ("Coffee Pot") && GameObject.Find ("Coffee Pot").GetComponent<BoxCollider> () == null) {
 						Debug.Log ("ei hitboxia niin kuin pitääkin");
 						GameObject.Find ("Coffee Pot").name = "Coffee Pot filled with coffee";
-						GameObject.Find ("Coffee Pot filled with coffee").gameObject.GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("P2 - House/CoffeeMachineFull");
+						GameObject.Find ("Coffee Pot filled with coffee").GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("P2 - House/CoffeeMachineFull");
 						GameObject.Find ("Coffee Pot filled with coffee").tag = "Pick up";
 						GameObject.Find ("Coffee Pot filled with coffee").AddComponent <BoxCollider> ();
 					}
@@ -873,7 +873,7 @@ public class Pickable_item : MonoBehaviour
 				} else if (i == 8 && AlanAnimation > 100) {
 					bonus++;
 
-					GameObject.Find ("Rock").gameObject.GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("P3 - Hitchiker/LightRock2");
+					GameObject.Find ("Rock").GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("P3 - Hitchiker/LightRock2");
 				} else if (i == 9 && AlanAnimation > 100) {
 					doAnimation ("Hitchiker", 2 );
 					GameObject.Find ("Hitchiker").name = "Half Naked Hitchiker";
@@ -882,7 +882,7 @@ public class Pickable_item : MonoBehaviour
 				}
 
 				else if (i == 11 && AlanAnimation > 100) {			
-					GameObject.Find ("The Iron Bay Lighthouse").gameObject.GetComponent<SpriteRenderer> ().sprite = 
+					GameObject.Find ("The Iron Bay Lighthouse").GetComponent<SpriteRenderer> ().sprite = 
 						Resources.Load<Sprite> ("P4 - Lighthouse/LighthouseBuilding");
 					GameObject.Find ("The Iron Bay Lighthouse").name = "Lighthouse";
 					Destroy (GameObject.Find ("Lighthouse").GetComponent<BoxCollider> ());
@@ -890,7 +890,7 @@ public class Pickable_item : MonoBehaviour
 					GameObject.Find ("Door???").GetComponent<BoxCollider> ().size = new Vector3 (0.15f, 0.15f, 0.15f);
 					GameObject.Find ("Door???").tag = "Write";
 				} else if (i == 12 && AlanAnimation > 100) {			
-					GameObject.Find ("Door?").gameObject.GetComponent<SpriteRenderer> ().sprite = 
+					GameObject.Find ("Door?").GetComponent<SpriteRenderer> ().sprite = 
 						Resources.Load<Sprite> ("P4 - Lighthouse/LHDoorClosed");
 					GameObject.Find ("Door?").tag = "Close";
 					GameObject.Find ("Door?").name = "Door";
@@ -1060,7 +1060,7 @@ public class Pickable_item : MonoBehaviour
 	{
 		if (writeObject.tag == "Write") {
 			if (writeObject.name == "Door???") {
-				GameObject.Find ("Door???").gameObject.GetComponent<SpriteRenderer> ().sprite = 
+				GameObject.Find ("Door???").GetComponent<SpriteRenderer> ().sprite = 
 					Resources.Load<Sprite> ("P4 - Lighthouse/LHDoorText");
 
 				// The collider is rebuilt so it fits the new sprite's bounds.

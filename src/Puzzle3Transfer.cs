@@ -11,7 +11,7 @@ public class Puzzle3Transfer : StateMachineBehaviour {
 		// Only stage 2 advances, so re-entering the state later does nothing.
 		if (Alan_Walking.storypoint == 2) {
 			Alan_Walking.storypoint = 3;
-			Destroy( GameObject.Find (GameObject.Find ("House").name).GetComponent<BoxCollider>());
+			Destroy( GameObject.Find ("House").GetComponent<BoxCollider>());
 		}
 	}
 }
