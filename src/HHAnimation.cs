@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class HHAnimation : StateMachineBehaviour
 {
-    //OnStateExit is called when a transition ends and the state machine finishes evaluating thick state
+    //OnStateExit is called when a transition ends and the state machine finishes evaluating this state
     override public void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
 
